@@ -8,6 +8,7 @@ public static class Program {
 	public static void Main () {
 		Engine.load = Scene;
 		Application.LoadLevel (0);
+		Engine.Frame ();
 		for (string line; !Engine.quit && (line = Console.ReadLine ()) != null;) {
 			Line (line);
 		}

@@ -72,7 +72,7 @@ public class MonoBehaviour : Behaviour {
 public static class Engine {
 	public class Routine { public MonoBehaviour owner; public IEnumerator e; public float at; }
 	public static List<Routine> routines = new List<Routine>();
-	public static float time, deltaTime = 0.02f;
+	public static float time, deltaTime = 0.02f, viewHalfWidth = 9;
 	public static bool quit;
 	public static Action<int> load;
 	public static List<GameObject> Live () => GameObject.all.Where(g => g.activeSelf).ToList();
@@ -99,7 +99,7 @@ public static class Engine {
 			r.velocity = v;
 		}
 		var cam = Camera.main;
-		float left = cam.transform.position.x - cam.orthographicSize * cam.aspect;
+		float left = cam.transform.position.x - viewHalfWidth;
 		foreach (var c in Colliders().Where(c => c.transform.position.x + c.transform.localScale.x / 2 < left)) c.SendMessage("OnBecameInvisible");
 		foreach (var r in routines.ToList()) if (!r.owner) routines.Remove(r); else if (time >= r.at) Step(r);
 		time += deltaTime;
@@ -165,7 +165,6 @@ public static class Input {
 }
 
 public class Camera : Behaviour {
-	public float orthographicSize = 5, aspect = 1.78f;
 	public static Camera main => GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 }
 

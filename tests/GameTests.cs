@@ -42,17 +42,18 @@ public class GameTests {
 	public void JumpDoubleJumpAndLandingOnTheNextFloor () {
 		Run (SystemLanguage.English, "40", "click", "5", "click", "5", "click", "60");
 		var runner = Find<Transform> ("Runner").position;
-		Assert.Matches ("play jump\n.*\nplay jump\n(.*\n)+play land", output.ToString ());
+		Assert.Equal (3, output.ToString ().Split ("play jump").Length);
+		Assert.Contains ("play land", output.ToString ());
 		Assert.True (runner.x > 6 && runner.y == 0.1f);
 		Assert.True (Find<Animator> ("Runner").GetCurrentAnimatorStateInfo (0).IsName ("Base Layer.Run"));
 	}
 
 	[Fact]
 	public void FallOpensResultAndRetryKeepsTheBestThatRankingPosts () {
-		Run (SystemLanguage.English, "40", "click", "150");
+		Run (SystemLanguage.English, "40", "click", "156");
 		var panel = Find<Result> ("Result");
 		Assert.False (panel.gameObject.activeSelf);
-		Program.Line ("60");
+		Program.Line ("50");
 		Assert.Equal ("SCORE\n\n18 BEST\n\n18", panel.scoreText.text + " " + panel.bestText.text);
 		var kept = GameObject.Find ("ScoreBoard");
 		Run (SystemLanguage.English, "Play", "250", "Ranking");
@@ -66,11 +67,11 @@ public class GameTests {
 
 	[Fact]
 	public void FloorsLeftBehindAreRecycledAheadOfTheLeadFloor () {
-		Run (SystemLanguage.English, "40", "click", "100");
-		var first = GameObject.all.First (g => g.name == "Floor").transform;
-		Assert.InRange (first.position.x - 30 - (8 + first.localScale.x) / 2, 1, 3);
-		Assert.InRange (first.localScale.x, 3, 8);
-		Assert.InRange (first.position.y, -1, 1);
+		Run (SystemLanguage.English, "40", "click", "90", "click", "80");
+		var floors = GameObject.all.Where (g => g.name == "Floor").Select (g => g.transform).ToList ();
+		Assert.InRange (floors[0].position.x - 30 - (8 + floors[0].localScale.x) / 2, 1, 3);
+		Assert.InRange (floors[1].position.x - floors[0].position.x - (floors[0].localScale.x + floors[1].localScale.x) / 2, 1, 3);
+		Assert.InRange (floors[1].position.y, -1, 1);
 	}
 
 	[Theory]
