@@ -183,7 +183,8 @@ public class Collider : Component {
 
 public static class Physics {
 	public static bool Raycast (Vector3 o, Vector3 d, float dist) {
-		for (float t = 0; t <= dist; t += 0.01f) if (Engine.Colliders().Any(c => c.Holds(o + d * t))) return true;
+		var cs = Engine.Colliders();
+		for (float t = 0; t <= dist; t += 0.01f) if (cs.Any(c => c.Holds(o + d * t))) return true;
 		return false;
 	}
 }
