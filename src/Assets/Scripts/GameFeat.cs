@@ -42,7 +42,7 @@ public class GameFeat : MonoBehaviour
 	void Update(){
 		if (Input.GetKeyUp(KeyCode.Escape)){
 			if (Application.loadedLevel == 0 ) {
-				loadExitPoupGF();
+				loadExitPopupGF();
 			}else{
 				Application.LoadLevel( 0 );
 				}
@@ -60,7 +60,7 @@ public class GameFeat : MonoBehaviour
 	}
 
 
-	private void loadExitPoupGF()
+	private void loadExitPopupGF()
 	{
 		AndroidJavaClass plugin = new AndroidJavaClass( "jp.basicinc.gamefeat.android.unity.GameFeatUnityPlugin" );
 		AndroidJavaClass unity = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" );
