@@ -52,8 +52,8 @@ public class GameFeat : MonoBehaviour
     public static void loadGF()
 	{
 		AndroidJavaObject gf = new AndroidJavaObject( "jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController" );
-		AndroidJavaClass plugin = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" );
-		AndroidJavaObject activity = plugin.GetStatic<AndroidJavaObject>( "currentActivity" );	
+		AndroidJavaClass unity = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" );
+		AndroidJavaObject activity = unity.GetStatic<AndroidJavaObject>( "currentActivity" );	
 		gf.Call( "show", activity );
 
 
