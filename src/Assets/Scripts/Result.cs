@@ -14,8 +14,7 @@ public class Result : MonoBehaviour {
 		if (Application.systemLanguage == SystemLanguage.Japanese) {
 			NendController.startNend();
 		}else{
-			float num = Random.value;
-			if (num < 0.4f){
+			if (Random.value < 0.4f){
 				Chartboost.showInterstitial(CBLocation.Default);
 			}
 			admob = GameObject.Find ("AdMobManager").GetComponent<AdMobManager>();
