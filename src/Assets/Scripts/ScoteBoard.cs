@@ -18,8 +18,8 @@ public class ScoreBoard : MonoBehaviour
         AndroidJavaClass plugin = new AndroidJavaClass( "jp.basicinc.gamefeat.ranking.android.sdk.controller.GFRankingController" );
         AndroidJavaClass unity = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" );
         AndroidJavaObject activity = unity.GetStatic<AndroidJavaObject>( "currentActivity" );
-        AndroidJavaObject c = plugin.CallStatic<AndroidJavaObject>( "getIncetance", activity);
-        c.Call( "sendScore", new string[] { "VELLARIO.Running" }, new string[] { score.ToString () }  );
+        AndroidJavaObject controller = plugin.CallStatic<AndroidJavaObject>( "getIncetance", activity);
+        controller.Call( "sendScore", new string[] { "VELLARIO.Running" }, new string[] { score.ToString () }  );
     }
     /**
      * ランキング表示を呼び出す
